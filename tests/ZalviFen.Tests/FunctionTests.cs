@@ -54,6 +54,12 @@ namespace ZalviFen.Tests
         }
 
         [Fact]
+        public void SoThangTuoi_QuaMotNam_DemCaThangTrungSoThang()
+        {
+            Assert.Equal(13, Function.SoThangTuoi(new DateTime(2025, 3, 15), new DateTime(2026, 3, 20)));
+        }
+
+        [Fact]
         public void Kenh_NguongTheoThangVaGioi()
         {
             DateTime sinh = new DateTime(2026, 1, 15);

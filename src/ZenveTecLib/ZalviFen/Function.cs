@@ -152,7 +152,7 @@ namespace ZalviFen
                 i = -1;
             while (ngayThangNamSinh <= ngayThangNamHienHanh)
             {
-                if (ngayThangNamSinh.Month != ngayThangNamHienHanh.Month)
+                if (ngayThangNamSinh.Month != ngayThangNamHienHanh.Month || ngayThangNamSinh.Year != ngayThangNamHienHanh.Year)
                     i = i + 1;
                 ngayThangNamSinh = ngayThangNamSinh.Date.AddMonths(1);
             }
