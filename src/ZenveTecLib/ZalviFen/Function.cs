@@ -56,14 +56,14 @@ namespace ZalviFen
         /// </summary>
         public static String NghiemTrang(String text, int numspace)
         {
-            String ok = (numspace == 0) ? " " : "  ";
+            String oldstring = (numspace == 0) ? " " : "  ";
             String newstring = (numspace == 0) ? "" : " ";
-            Regex r = new Regex(ok);
+            Regex r = new Regex(oldstring);
             Match m = r.Match(text);
 
             while (m.Success)
             {
-                text = text.Replace(ok, newstring);
+                text = text.Replace(oldstring, newstring);
                 m = r.Match(text);
             }
             return text.Trim();
@@ -134,8 +134,8 @@ namespace ZalviFen
                 int length = mc.Count;
                 first = mc[0].Index;
                 last = mc[length - 1].Index;
-                int report = last - first;
-                text = text.Substring(first, report);
+                int doDaiChuLot = last - first;
+                text = text.Substring(first, doDaiChuLot);
 
             }
 
