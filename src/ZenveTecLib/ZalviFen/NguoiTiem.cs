@@ -242,8 +242,7 @@ namespace ZalviFen
                             }
                             else if (lanTiemGanNhatLaThuMay == 2)
                             {
-                                String dem = DateTime.Parse(ngayTiemGanNhat).AddYears(1).ToShortDateString();
-                                ngayHenMin = DateTime.Parse(dem).AddDays(-7).ToShortDateString();
+                                ngayHenMin = DateTime.Parse(ngayTiemGanNhat).AddYears(1).AddDays(-7).ToShortDateString();
                             }
                             else
                                 ngayHenMin = DateTime.Parse(ngayTiemGanNhat).AddYears(3).ToShortDateString();
